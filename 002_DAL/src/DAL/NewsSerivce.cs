@@ -21,7 +21,7 @@ namespace DAL
                 new SqlParameter("@title",news.Newtitle),
                 new SqlParameter("@content",news.Newcontent),
                 new SqlParameter("@userid",news.Userid),
-                new SqlParameter("@typeid ",news.Typeid),
+                new SqlParameter("@typeid",news.Typeid),
                 new SqlParameter("@remake",news.Remark),
                 new SqlParameter("@createtime",news.Createtime),
                 new SqlParameter("@image",news.Image)
@@ -93,12 +93,13 @@ namespace DAL
 
         public static int modify(NewsInfo news)
         {
-            string sql = string.Format("update News set newtitle =@title, newcontent = @content, typeid = {0}, remake = @remake, modifytime = @modifytime, image ={1} where newid ={2}", news.Typeid, news.Image, news.Newid);
+            string sql = string.Format("update News set newtitle =@title, newcontent = @content, typeid = {0}, remake = @remake, modifytime = @modifytime, image =@image where newid ={2}", news.Typeid, news.Image, news.Newid);
             SqlParameter[] values = {
                 new SqlParameter("@title", news.Newtitle ?? ""),
                 new SqlParameter("@content", news.Newcontent ?? ""),
                 new SqlParameter("@remake", news.Remark ?? ""),
-                new SqlParameter("@modifytime", news.Modifytime ?? "")
+                new SqlParameter("@modifytime", news.Modifytime ?? ""),
+                new SqlParameter("@image", news.Image ?? "")
                 };
             int result = DBHelper.ExecuteCommand(sql, values);
             return result;
@@ -168,7 +169,7 @@ namespace DAL
         public static List<NewsInfo> select_by_userid_and_state(int userid,int state)
         {
 
-            string sql = "select * from News where userid=" + userid+ "and state ="+state;
+            string sql = "select * from News where userid=" + userid+ " and state ="+state;
             return return_List(sql);
         }
 
