@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Data.SqlClient;
 using System.Linq;
 using BLL;
 using DAL;
@@ -15,7 +16,7 @@ namespace Backend.Tests
         [Fact]
         public void SignUpAndLogIn()
         {
-            Assert.Equal(1, UserInfoManager.InsertUserInfo("张三", "zhangsan", "123", "z@news.cn", 2, "", Db.Now));
+            Assert.Equal(1, UserInfoManager.InsertUserInfo("张三", "zhangsan", "123", "z@news.cn", 2, null, Db.Now));
             Assert.Equal("张三", UserInfoManager.CheckLogin("zhangsan", "123").Username);
             Assert.Null(UserInfoManager.CheckLogin("zhangsan", "456"));
         }
@@ -27,6 +28,7 @@ namespace Backend.Tests
             UserInfo user = UserInfoManager.GetAllUserInfo().Single(u => u.Userid == id);
             Assert.Equal("编辑", user.UserRole.Rolename);
             Assert.Equal("启用", user.UserState.Statename);
+            Assert.Equal("lisi", UserInfoService.GetUserInfoBySql("select * from UserInfo where userid=@userid", new SqlParameter("@userid", id)).Single().Loginname);
             UserInfoManager.ModifyUserInfo(id, "李四", "lisi", "l@news.cn", 1, "备注");
             Assert.Equal(1, UserInfoManager.GetUserInfoById(id).UserRole.Roleid);
             Assert.Equal(id, UserInfoManager.GetUserInfoByName("李四").Single().Userid);
@@ -111,6 +113,10 @@ namespace Backend.Tests
             Assert.Equal(("股市大涨", "新内容", "科技", "b.png"), (news.Newtitle, news.Newcontent, news.TypeInfo.Typetitle, news.Image));
 
             Db.NewNews(user, type, "汇率");
+            news = new NewsInfo();
+            news.Newtitle = "无图"; news.Newcontent = "内容"; news.Userid = user; news.Typeid = type; news.Createtime = Db.Now;
+            Assert.Equal(1, NewsInfomessage.add_news(news));
+            NewsInfomessage.delete(NewsInfomessage.select_by_userid(user).Last().Newid);
             NewsInfomessage.modify_state(1, Db.Now, id);
             Assert.Equal(2, NewsInfomessage.select_by_userid(user).Count);
             Assert.Equal("汇率", NewsInfomessage.select_by_userid_and_state(user, 0).Single().Newtitle);

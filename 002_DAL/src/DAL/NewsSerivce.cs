@@ -22,9 +22,9 @@ namespace DAL
                 new SqlParameter("@content",news.Newcontent),
                 new SqlParameter("@userid",news.Userid),
                 new SqlParameter("@typeid",news.Typeid),
-                new SqlParameter("@remake",news.Remark),
+                new SqlParameter("@remake",news.Remark ?? ""),
                 new SqlParameter("@createtime",news.Createtime),
-                new SqlParameter("@image",news.Image)
+                new SqlParameter("@image",news.Image ?? "")
                 };
             try
             {

@@ -13,19 +13,25 @@ namespace DAL
             PingLun pl = null;
             string sql = string.Format("select * from PingLun where newid ={0} order by createtime desc", newid);
             SqlDataReader dr = DBHelper.GetReader(sql);
-            while (dr.Read())
+            try
             {
-                pl = new PingLun();
-                pl.Id = (int)dr["id"];
-                pl.Userid = (int)dr["userid"];
-                pl.Newid = (int)dr["newid"];
-                pl.Title = (string)dr["title"];
-                pl.Contents = (string)dr["contents"];
-                pl.Createtime = dr["createtime"].ToString();
-                pl.State = (int)dr["state"];
-                list.Add(pl);
+                while (dr.Read())
+                {
+                    pl = new PingLun();
+                    pl.Id = (int)dr["id"];
+                    pl.Userid = (int)dr["userid"];
+                    pl.Newid = (int)dr["newid"];
+                    pl.Title = (string)dr["title"];
+                    pl.Contents = (string)dr["contents"];
+                    pl.Createtime = dr["createtime"].ToString();
+                    pl.State = (int)dr["state"];
+                    list.Add(pl);
+                }
             }
-            dr.Close();
+            finally
+            {
+                dr.Close();
+            }
             return list;
 
         }

@@ -93,7 +93,10 @@ namespace DAL
             {
                 throw ex;
             }
-            reader.Close();
+            finally
+            {
+                reader.Close();
+            }
             return role;
         }
         #endregion

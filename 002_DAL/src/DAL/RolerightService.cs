@@ -20,15 +20,21 @@ namespace DAL
             string sql = string.Format("select * from Roleright where roleid ={0}", roleid);
             List<Roleright> list = new List<Roleright>();
             SqlDataReader reader = DBHelper.GetReader(sql);
-            while (reader.Read())
+            try
             {
-                Roleright ro = new Roleright();
-                ro.Id = (int)reader["id"];
-                ro.Roleid = (int)reader["roleid"];
-                ro.Funid = (int)reader["funid"];
-                list.Add(ro);
+                while (reader.Read())
+                {
+                    Roleright ro = new Roleright();
+                    ro.Id = (int)reader["id"];
+                    ro.Roleid = (int)reader["roleid"];
+                    ro.Funid = (int)reader["funid"];
+                    list.Add(ro);
+                }
             }
-            reader.Close();
+            finally
+            {
+                reader.Close();
+            }
             return list;
 
 

@@ -62,41 +62,34 @@ namespace DAL
         /// <returns></returns>
         public static IList<UserInfo> GetUserInfoBySql(string sql, params SqlParameter[] values)
         {
-            if (values == null)
+            try
             {
-                try
+                System.Data.DataTable dt = values == null ? DBHelper.GetDataSet(sql) : DBHelper.GetDataSet(sql, values);
+                if (dt != null)
                 {
-                    System.Data.DataTable dt = DBHelper.GetDataSet(sql);
-                    if (dt != null)
+                    List<UserInfo> UserInfolist = new List<UserInfo>();
+                    foreach (System.Data.DataRow row in dt.Rows)
                     {
-                        List<UserInfo> UserInfolist = new List<UserInfo>();
-                        foreach (System.Data.DataRow row in dt.Rows)
-                        {
-                            UserInfo Userinfo = new UserInfo();
-                            Userinfo.Userid = (int)row["userid"];
-                            Userinfo.Username = (string)row["username"];
-                            Userinfo.Loginname = (string)row["loginname"];
-                            Userinfo.Password = (string)row["password"];
-                            Userinfo.Email = (string)row["email"];
-                            Userinfo.UserRole = RoleService.GetRoleById((int)row["roleid"]);
-                            Userinfo.UserState = StateService.GetStateById((int)row["state"]);
-                            Userinfo.Remark = (string)row["remark"];
-                            Userinfo.Modifytime = row["modifytime"].ToString();
-                            Userinfo.Createtime = row["createtime"].ToString();
-                            UserInfolist.Add(Userinfo);
-                        }
-                        return UserInfolist;
+                        UserInfo Userinfo = new UserInfo();
+                        Userinfo.Userid = (int)row["userid"];
+                        Userinfo.Username = (string)row["username"];
+                        Userinfo.Loginname = (string)row["loginname"];
+                        Userinfo.Password = (string)row["password"];
+                        Userinfo.Email = (string)row["email"];
+                        Userinfo.UserRole = RoleService.GetRoleById((int)row["roleid"]);
+                        Userinfo.UserState = StateService.GetStateById((int)row["state"]);
+                        Userinfo.Remark = (string)row["remark"];
+                        Userinfo.Modifytime = row["modifytime"].ToString();
+                        Userinfo.Createtime = row["createtime"].ToString();
+                        UserInfolist.Add(Userinfo);
                     }
-                    return null;
+                    return UserInfolist;
                 }
-                catch (Exception ex)
-                {
-                    throw ex;
-                }
-            }
-            else
-            {
                 return null;
+            }
+            catch (Exception ex)
+            {
+                throw ex;
             }
         }
         #endregion
@@ -118,7 +111,7 @@ namespace DAL
                                  new SqlParameter("@email",userinfo.Email),
                                  new SqlParameter("@state",userinfo.State),
                                  new SqlParameter("@roleid",userinfo.Roleid),
-                                 new SqlParameter("@remark",userinfo.Remark),
+                                 new SqlParameter("@remark",userinfo.Remark ?? ""),
                                  new SqlParameter("@modifytime",userinfo.Modifytime)
                                };
 
@@ -141,7 +134,7 @@ namespace DAL
                                  new SqlParameter("@loginname",userinfo.Loginname),
                                  new SqlParameter("@password",userinfo.Password),
                                  new SqlParameter("@email",userinfo.Email),
-                                 new SqlParameter("@remark",userinfo.Remark),
+                                 new SqlParameter("@remark",userinfo.Remark ?? ""),
                                  new SqlParameter("@modifytime",userinfo.Modifytime),
                                  new SqlParameter("@userid", userinfo.Userid),
                                };
@@ -281,7 +274,7 @@ namespace DAL
                                   new SqlParameter("@email", userinfo.Email),
                                   new SqlParameter("@state", userinfo.State),
                                   new SqlParameter("@roleid", userinfo.Roleid),
-                                  new SqlParameter("@remark",userinfo.Remark),
+                                  new SqlParameter("@remark",userinfo.Remark ?? ""),
                                   new SqlParameter("@createtime",userinfo.Createtime)
                                 };
             try
@@ -305,20 +298,26 @@ namespace DAL
             UserInfo userinfo = new UserInfo();
             string sql = string.Format("select * from UserInfo where userid = {0}", userid);
             SqlDataReader reader = DBHelper.GetReader(sql);
-            while (reader.Read())
+            try
             {
-                userinfo.Userid = (int)reader["userid"];
-                userinfo.Username = (string)reader["username"];
-                userinfo.Loginname = (string)reader["loginname"];
-                userinfo.Password = (string)reader["password"];
-                userinfo.Email = (string)reader["email"];
-                userinfo.State = (int)reader["state"];
-                userinfo.Roleid = (int)reader["roleid"];
-                userinfo.Remark = (string)reader["remark"];
-                userinfo.Modifytime = reader["modifytime"].ToString();
-                userinfo.Createtime = reader["createtime"].ToString();
+                while (reader.Read())
+                {
+                    userinfo.Userid = (int)reader["userid"];
+                    userinfo.Username = (string)reader["username"];
+                    userinfo.Loginname = (string)reader["loginname"];
+                    userinfo.Password = (string)reader["password"];
+                    userinfo.Email = (string)reader["email"];
+                    userinfo.State = (int)reader["state"];
+                    userinfo.Roleid = (int)reader["roleid"];
+                    userinfo.Remark = (string)reader["remark"];
+                    userinfo.Modifytime = reader["modifytime"].ToString();
+                    userinfo.Createtime = reader["createtime"].ToString();
+                }
             }
-            reader.Close();
+            finally
+            {
+                reader.Close();
+            }
             return userinfo;
         }
     }

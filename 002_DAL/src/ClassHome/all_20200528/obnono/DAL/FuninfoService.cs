@@ -20,17 +20,23 @@ namespace DAL
 
             SqlDataReader reader = DBHelper.GetReader(sql);
 
-            while(reader.Read())
+            try
             {
-                Funinfo info = new Funinfo();
+                while(reader.Read())
+                {
+                    Funinfo info = new Funinfo();
 
-                info.Funid = (int)reader["funid"];
-                info.Funname = (string)reader["funname"];
-                info.Funurl = (string)reader["funurl"];
-                info.Diaplayid = (int)reader["displayid"];
-                funinfolist.Add(info);
+                    info.Funid = (int)reader["funid"];
+                    info.Funname = (string)reader["funname"];
+                    info.Funurl = (string)reader["funurl"];
+                    info.Diaplayid = (int)reader["displayid"];
+                    funinfolist.Add(info);
+                }
             }
-            reader.Close();
+            finally
+            {
+                reader.Close();
+            }
 
             return funinfolist;
         }
@@ -49,17 +55,23 @@ namespace DAL
             SqlDataReader reader = DBHelper.GetReader(sql);
 
            //while循环遍历
-            while (reader.Read())
+            try
             {
-                Funinfo info = new Funinfo();
+                while (reader.Read())
+                {
+                    Funinfo info = new Funinfo();
 
-                info.Funid = (int)reader["funid"];
-                info.Funname = (string)reader["funname"];
-                info.Funurl = (string)reader["funurl"];
-                info.Diaplayid = (int)reader["displayid"];
-                funinfolist.Add(info);
+                    info.Funid = (int)reader["funid"];
+                    info.Funname = (string)reader["funname"];
+                    info.Funurl = (string)reader["funurl"];
+                    info.Diaplayid = (int)reader["displayid"];
+                    funinfolist.Add(info);
+                }
             }
-            reader.Close();
+            finally
+            {
+                reader.Close();
+            }
 
             return funinfolist;
         }

@@ -262,18 +262,24 @@ namespace DAL
             //得到栏目的数据读取器
             SqlDataReader reader = DBHelper.GetReader(sql, values);
             TypeInfo typeInfo = new TypeInfo();
-            //读取数据
-            while (reader.Read())
+            try
             {
-                typeInfo.Typeid = (int)reader["typeid"];
-                typeInfo.Typetitle = (string)reader["typetitle"];
-                typeInfo.Descrption = (string)reader["descrption"];
-                typeInfo.Modifytime = reader["modifytime"].ToString();
-                typeInfo.Createtime = reader["createtime"].ToString();
-                typeInfo.State = (int)reader["state"];
-                typeInfo.Parenttypeid = (int)reader["parenttypeid"];
+                //读取数据
+                while (reader.Read())
+                {
+                    typeInfo.Typeid = (int)reader["typeid"];
+                    typeInfo.Typetitle = (string)reader["typetitle"];
+                    typeInfo.Descrption = (string)reader["descrption"];
+                    typeInfo.Modifytime = reader["modifytime"].ToString();
+                    typeInfo.Createtime = reader["createtime"].ToString();
+                    typeInfo.State = (int)reader["state"];
+                    typeInfo.Parenttypeid = (int)reader["parenttypeid"];
+                }
             }
-            reader.Close();
+            finally
+            {
+                reader.Close();
+            }
             return typeInfo;
         }
     }
