@@ -11,7 +11,7 @@ namespace BLL
         /// </summary>
         public static int add_news(NewsInfo newinfo)
         {
-            return NewsSerivce.add_news(newinfo);
+            return NewsService.add_news(newinfo);
         }
 
         /// <summary>
@@ -19,7 +19,7 @@ namespace BLL
         /// </summary>
         public static NewsInfo select_by_newsid(int newsid)
         {
-            return NewsSerivce.select_by_newid(newsid);
+            return NewsService.select_by_newid(newsid);
         }
 
         /// <summary>
@@ -27,7 +27,7 @@ namespace BLL
         /// </summary>
         public static List<NewsInfo> select_by_typeid_guojing(int typeid, int state)
         {
-            return NewsSerivce.select_by_typeid(typeid, state);
+            return NewsService.select_by_typeid(typeid, state);
         }
 
         /// <summary>
@@ -35,7 +35,7 @@ namespace BLL
         /// </summary>
         public static int modify_state(int state,string time, int newid)
         {
-            return NewsSerivce.modify_state(state, time, newid);
+            return NewsService.modify_state(state, time, newid);
         }
 
 
@@ -45,7 +45,7 @@ namespace BLL
         /// </summary>
         public static int modify(NewsInfo news)
         {
-            return NewsSerivce.modify(news);
+            return NewsService.modify(news);
         }
 
         /// <summary>
@@ -53,7 +53,7 @@ namespace BLL
         /// </summary>
         public static int delete(int newid)
         {
-            return NewsSerivce.delete(newid);
+            return NewsService.delete(newid);
         }
 
         /// <summary>
@@ -61,7 +61,7 @@ namespace BLL
         /// </summary>
         public static List<NewsInfo> select_by_state(int state)
         {
-            return NewsSerivce.select_by_state(state);
+            return NewsService.select_by_state(state);
         }
 
         /// <summary>
@@ -69,7 +69,7 @@ namespace BLL
         /// </summary>
         public static int modifyReadcount(int count, int newid)
         {
-            return NewsSerivce.modifyReadcount(count, newid);
+            return NewsService.modifyReadcount(count, newid);
         }
 
         /// <summary>
@@ -77,7 +77,7 @@ namespace BLL
         /// </summary>
         public static List<NewsInfo> select_top5_order_newtime(int state)
         {
-            return NewsSerivce.select_top5_order_newtime(state);
+            return NewsService.select_top5_order_newtime(state);
         }
 
         /// <summary>
@@ -85,7 +85,7 @@ namespace BLL
         /// </summary>
         public static List<NewsInfo> select_top5_order_readcount(int state)
         {
-            return NewsSerivce.select_top5_order_readcount(state);
+            return NewsService.select_top5_order_readcount(state);
         }
 
         /// <summary>
@@ -93,7 +93,7 @@ namespace BLL
         /// </summary>
         public static List<NewsInfo> select_by_newtitle(string title, int typeid, int state)
         {
-            return NewsSerivce.select_by_newtitle(title, typeid, state);
+            return NewsService.select_by_newtitle(title, typeid, state);
         }
 
         /// <summary>
@@ -101,11 +101,11 @@ namespace BLL
         /// </summary>
         public static List<NewsInfo> select_by_userid(int userid)
         {
-            return NewsSerivce.select_by_userid(userid);
+            return NewsService.select_by_userid(userid);
         }
         public static List<NewsInfo> select_by_userid_and_state(int userid, int state)
         {
-            return NewsSerivce.select_by_userid_and_state(userid, state);
+            return NewsService.select_by_userid_and_state(userid, state);
         }
 
         /// <summary>
@@ -113,7 +113,7 @@ namespace BLL
         /// </summary>
         public static List<NewsInfo> select_top5_by_typeid(int typeid)
         {
-            return NewsSerivce.select_top5_by_typeid(typeid);
+            return NewsService.select_top5_by_typeid(typeid);
         }
 
       

@@ -240,7 +240,7 @@ namespace DAL
         {
 
             //如果栏目下没有文章，就能删除，如果栏目下有文章，不能删除
-            IList<NewsInfo> Newsinfolist = NewsSerivce.selectbytypeid(id);
+            IList<NewsInfo> Newsinfolist = NewsService.selectbytypeid(id);
             if (Newsinfolist.Count == 0)
             {
                 string sql = "delete from Type where typeid=" + id;

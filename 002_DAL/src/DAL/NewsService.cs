@@ -6,7 +6,7 @@ using System.Data;
 
 namespace DAL
 {
-    public class NewsSerivce
+    public class NewsService
     {
         /// <summary>
         /// 添加新闻
