@@ -53,11 +53,11 @@ namespace DAL
         /// 根据新闻编号和新闻状态查询
         /// </summary>
         /// <param name="newid"></param>
-        /// <param name="statie"></param>
+        /// <param name="state"></param>
         /// <returns></returns>
-        public static NewsInfo select_by_newid(int newid,int statie)
+        public static NewsInfo select_by_newid(int newid,int state)
         {
-            string sql = string.Format("select * from News where newid={0} and state={1}", newid,statie);
+            string sql = string.Format("select * from News where newid={0} and state={1}", newid,state);
             return return_NewInfo(sql);
         }
 

@@ -47,9 +47,9 @@ namespace DAL
             return DBHelper.ExcuteCommand(sql);
         }
 
-        public static int add_roleRight(Roleright roleringht)
+        public static int add_roleRight(Roleright roleright)
         {
-            string sql = string.Format("insert into Roleright (roleid,funid) values ({0},{1})", roleringht.Roleid, roleringht.Funid);
+            string sql = string.Format("insert into Roleright (roleid,funid) values ({0},{1})", roleright.Roleid, roleright.Funid);
             return DBHelper.ExcuteCommand(sql);
         }
     }

@@ -7,9 +7,9 @@ namespace DAL
 {
     public class ParentTypeService
     {
-        public static ParentType GetParentTypeById(int parenttypeid1)
+        public static ParentType GetParentTypeById(int parenttypeid)
         {
-            string sql = "select * from ParentType where parenttypeid=" + parenttypeid1;
+            string sql = "select * from ParentType where parenttypeid=" + parenttypeid;
 
           
             ParentType parenttype = null;
@@ -45,7 +45,7 @@ namespace DAL
 
             SqlDataReader reader = DBHelper.GetReader(sql);
 
-            List<ParentType> lissParentType = new List<ParentType>();
+            List<ParentType> listParentType = new List<ParentType>();
 
             try
             {
@@ -54,7 +54,7 @@ namespace DAL
                     parenttype = new ParentType();
                     parenttype.Parenttypeid = (int)reader["parenttypeid"];
                     parenttype.Parenttypename = (string)reader["parenttypename"];
-                    lissParentType.Add(parenttype);
+                    listParentType.Add(parenttype);
                 }
             }
             catch (SqlException ex)
@@ -66,7 +66,7 @@ namespace DAL
                 reader.Close();
             }
 
-            return lissParentType;
+            return listParentType;
         }
     }
 }

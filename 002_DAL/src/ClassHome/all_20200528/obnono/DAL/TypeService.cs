@@ -98,11 +98,11 @@ namespace DAL
         /// <summary>
         /// 根据parenttypeid查询type
         /// </summary>
-        /// <param name="parenttypeid1"></param>
+        /// <param name="parenttypeid"></param>
         /// <returns></returns>
-        public static TypeInfo select_by_parenttypeid(int parenttypeid1)
+        public static TypeInfo select_by_parenttypeid(int parenttypeid)
         {
-            string sql = "select * from Type where parenttypeid =" + parenttypeid1;
+            string sql = "select * from Type where parenttypeid =" + parenttypeid;
             TypeInfo typeinfo = selectTypeBySql(sql);
             return typeinfo;
         }
@@ -111,12 +111,12 @@ namespace DAL
         /// <summary>
         /// 根据子栏目parenttypeid查询type
         /// </summary>
-        /// <param name="parenttypeid1"></param>
+        /// <param name="parenttypeid"></param>
         /// <returns></returns>
-        public static IList<TypeInfo> selectbyparentid(int parenttypeid1)
+        public static IList<TypeInfo> selectbyparentid(int parenttypeid)
         {
 
-            string sql = "select * from Type where parenttypeid =" + parenttypeid1;
+            string sql = "select * from Type where parenttypeid =" + parenttypeid;
 
             DataTable table = DBHelper.GetDataSet(sql);
             if (table != null)
