@@ -16,9 +16,9 @@ namespace DAL
             string sql = "insert into Type(typetitle,descrption, createtime, state, parenttypeid) values (@typetitle,@descrption,@createtime,@state,@parenttypeid)";
             SqlParameter[] values = new SqlParameter[]
             {
-                new SqlParameter("@typetitle", (object)typeinfo.Typetitle ?? ""),
-                new SqlParameter("@descrption", (object)typeinfo.Descrption ?? ""),
-                new SqlParameter("@createtime", (object)typeinfo.Createtime ?? ""),
+                new SqlParameter("@typetitle", typeinfo.Typetitle ?? ""),
+                new SqlParameter("@descrption", typeinfo.Descrption ?? ""),
+                new SqlParameter("@createtime", typeinfo.Createtime ?? ""),
                 new SqlParameter("@state", typeinfo.State),
                 new SqlParameter("@parenttypeid", typeinfo.Parenttypeid)
             };
@@ -217,9 +217,9 @@ namespace DAL
                 string sql = "update Type set typetitle = @typetitle, descrption=@descrption,modifytime=@modifytime,parenttypeid=@parenttypeid where typeid=@typeid";
                 SqlParameter[] values = new SqlParameter[]
                 {
-                    new SqlParameter("@typetitle", (object)typeinfo.Typetitle ?? ""),
-                    new SqlParameter("@descrption", (object)typeinfo.Descrption ?? ""),
-                    new SqlParameter("@modifytime", (object)typeinfo.Modifytime ?? ""),
+                    new SqlParameter("@typetitle", typeinfo.Typetitle ?? ""),
+                    new SqlParameter("@descrption", typeinfo.Descrption ?? ""),
+                    new SqlParameter("@modifytime", typeinfo.Modifytime ?? ""),
                     new SqlParameter("@parenttypeid", typeinfo.Parenttypeid),
                     new SqlParameter("@typeid", typeinfo.Typeid)
                 };
