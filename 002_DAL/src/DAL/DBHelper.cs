@@ -72,7 +72,7 @@ namespace DAL
 		/// </summary>
 		/// <param name="sql"></param>
 		/// <returns></returns>
-		public static int ExcuteCommand(string sql)
+		public static int ExecuteCommand(string sql)
 		{
 			SqlCommand comm = new SqlCommand(sql, Connection);
 			int count = comm.ExecuteNonQuery();

@@ -110,7 +110,7 @@ namespace DAL
         public static int delete(int newid)
         {
             string sql = string.Format("delete from News where newid = {0}", newid);
-            int result = DBHelper.ExcuteCommand(sql);
+            int result = DBHelper.ExecuteCommand(sql);
             return result;
         }
 
@@ -242,7 +242,7 @@ namespace DAL
         public static int modifyReadcount(int count, int newid)
         {
             string sql = string.Format("update News set readcount={0} where newid ={1}",count,newid);
-            int result = DBHelper.ExcuteCommand(sql);
+            int result = DBHelper.ExecuteCommand(sql);
             return result;
         }
 

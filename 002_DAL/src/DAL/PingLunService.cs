@@ -69,7 +69,7 @@ namespace DAL
         public static int delete_by_id(int id) 
         {
             string sql = string.Format("delete  from PingLun where id={0}", id);
-            int result = DBHelper.ExcuteCommand(sql);
+            int result = DBHelper.ExecuteCommand(sql);
             return result;
 
         }

@@ -44,13 +44,13 @@ namespace DAL
         public static int delete_by_roleid(int roleid)
         {
             string sql = "delete from Roleright where roleid=" + roleid;
-            return DBHelper.ExcuteCommand(sql);
+            return DBHelper.ExecuteCommand(sql);
         }
 
         public static int add_roleRight(Roleright roleright)
         {
             string sql = string.Format("insert into Roleright (roleid,funid) values ({0},{1})", roleright.Roleid, roleright.Funid);
-            return DBHelper.ExcuteCommand(sql);
+            return DBHelper.ExecuteCommand(sql);
         }
     }
 }
